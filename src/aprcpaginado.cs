@@ -96,7 +96,7 @@ namespace GeneXus.Programs
 		void executePrivate( )
 		{
 			AV17NroPaginas = 10;
-			AV18sumaNro = (short)(AV17NroPaginas/ (decimal)(2));
+			AV18sumaNro = (short)(AV17NroPaginas/2);
 			AV19restarNro = (short)(AV17NroPaginas-1);
 			if ( AV15total > 0 )
 			{
@@ -104,15 +104,15 @@ namespace GeneXus.Programs
 				{
 					if ( AV15total >= AV8actual + AV18sumaNro )
 					{
-						AV9fin = (int)(AV8actual+AV18sumaNro);
+						AV9fin = AV8actual+AV18sumaNro;
 						if ( AV9fin - AV19restarNro >= 1 )
 						{
-							AV11inicio = (int)(AV9fin-AV19restarNro);
+							AV11inicio = AV9fin-AV19restarNro;
 						}
 						else
 						{
 							AV11inicio = 1;
-							AV9fin = (int)(AV11inicio+AV19restarNro);
+							AV9fin = AV11inicio+AV19restarNro;
 						}
 					}
 					else
@@ -120,12 +120,12 @@ namespace GeneXus.Programs
 						AV9fin = AV15total;
 						if ( AV9fin - AV19restarNro >= 1 )
 						{
-							AV11inicio = (int)(AV9fin-AV19restarNro);
+							AV11inicio = AV9fin-AV19restarNro;
 						}
 						else
 						{
 							AV11inicio = 1;
-							AV9fin = (int)(AV11inicio+AV19restarNro);
+							AV9fin = AV11inicio+AV19restarNro;
 						}
 					}
 				}
@@ -144,7 +144,7 @@ namespace GeneXus.Programs
 			{
 				AV14SDTPaginadoItem.gxTpr_Text = "Anterior";
 				AV14SDTPaginadoItem.gxTpr_Css = "<div class=\"txtAnterior\"><i class=\"fa fa-long-arrow-left\" aria-hidden=\"true\"></i> "+AV14SDTPaginadoItem.gxTpr_Text+"</div>";
-				AV14SDTPaginadoItem.gxTpr_Nropagina = (int)(AV8actual-1);
+				AV14SDTPaginadoItem.gxTpr_Nropagina = AV8actual-1;
 				AV13SDTPaginado.Add(AV14SDTPaginadoItem, 0);
 				AV14SDTPaginadoItem = new SdtSDTPaginado(context);
 			}
@@ -155,10 +155,10 @@ namespace GeneXus.Programs
 			AV10i = AV11inicio;
 			if ( AV9fin > 0 )
 			{
-				AV12paginado = "Página "+StringUtil.Trim( StringUtil.Str( (decimal)(AV8actual), 6, 0))+" de "+StringUtil.Trim( StringUtil.Str( (decimal)(AV15total), 6, 0))+" | Total de registros "+StringUtil.Trim( StringUtil.Str( (decimal)(AV16totalregistros), 6, 0));
+				AV12paginado = "Página "+StringUtil.Trim( StringUtil.Str( AV8actual, 6, 0))+" de "+StringUtil.Trim( StringUtil.Str( AV15total, 6, 0))+" | Total de registros "+StringUtil.Trim( StringUtil.Str( AV16totalregistros, 6, 0));
 				while ( AV10i <= AV9fin )
 				{
-					AV14SDTPaginadoItem.gxTpr_Text = StringUtil.Trim( StringUtil.Str( (decimal)(AV10i), 6, 0));
+					AV14SDTPaginadoItem.gxTpr_Text = StringUtil.Trim( StringUtil.Str( AV10i, 6, 0));
 					if ( AV10i == AV8actual )
 					{
 						AV14SDTPaginadoItem.gxTpr_Css = "<div class=\"txtPaginadoSel\">"+AV14SDTPaginadoItem.gxTpr_Text+"</div>";
@@ -167,10 +167,10 @@ namespace GeneXus.Programs
 					{
 						AV14SDTPaginadoItem.gxTpr_Css = "<div class=\"TxtPaginadoPag\">"+AV14SDTPaginadoItem.gxTpr_Text+"</div>";
 					}
-					AV14SDTPaginadoItem.gxTpr_Nropagina = (int)(AV10i);
+					AV14SDTPaginadoItem.gxTpr_Nropagina = AV10i;
 					AV13SDTPaginado.Add(AV14SDTPaginadoItem, 0);
 					AV14SDTPaginadoItem = new SdtSDTPaginado(context);
-					AV10i = (int)(AV10i+1);
+					AV10i = AV10i+1;
 				}
 			}
 			else
@@ -181,7 +181,7 @@ namespace GeneXus.Programs
 			{
 				AV14SDTPaginadoItem.gxTpr_Text = "Siguiente";
 				AV14SDTPaginadoItem.gxTpr_Css = "<div class=\"txtSiguiente\">"+AV14SDTPaginadoItem.gxTpr_Text+" <i class=\"fa fa-long-arrow-right\" aria-hidden=\"true\"></i></div>";
-				AV14SDTPaginadoItem.gxTpr_Nropagina = (int)(AV8actual+1);
+				AV14SDTPaginadoItem.gxTpr_Nropagina = AV8actual+1;
 				AV13SDTPaginado.Add(AV14SDTPaginadoItem, 0);
 				AV14SDTPaginadoItem = new SdtSDTPaginado(context);
 			}
