@@ -217,9 +217,7 @@ namespace GeneXus.Programs
 		private int AV9fin ;
 		private int AV11inicio ;
 		private int AV10i ;
-		private int aP1_actual ;
 		private String AV12paginado ;
-		private GXBaseCollection<SdtSDTPaginado> aP3_SDTPaginado ;
 		private String aP4_paginado ;
 		private GXBaseCollection<SdtSDTPaginado> AV13SDTPaginado ;
 		private SdtSDTPaginado AV14SDTPaginadoItem ;
